@@ -128,8 +128,8 @@ public sealed class MainForm : Form
         System.Threading.Thread.Sleep(ts);
         this.splashThread.Abort();
 
-        AppState.bw().bx();
-        AppSettings settings = AppState.bw().Settings;
+        AppState.GetInstance().bx();
+        AppSettings settings = AppState.GetInstance().Settings;
         // The bar maximum is a tenth of settings.iq; for example, iq = 2000 gives a maximum of
         // 200. It must match the scale used by ReportProgress values.
         this.progressBar.Maximum = settings.iq / 10;
@@ -155,7 +155,7 @@ public sealed class MainForm : Form
         this.columnSorter.jb(SortOrder.Descending);
         this.allChecked = false;
 
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
         // The saved session font size overrides the 8.25 pt default set in InitializeComponent.
         this.resultsListView.Font = new Font(StringTable.xg(-772142425), (float)session.ux);
 
@@ -915,7 +915,7 @@ public sealed class MainForm : Form
     {
         ProgressCallback callback = this.ReportProgress;
         this.resultsListView.Items.Clear();
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
         this.ApplyControlsToSettings(settings);
         this.progressBar.Maximum = settings.iq / 10;
         // settings.iv calls ReportProgress as it goes. A true return from ReportProgress
@@ -975,7 +975,7 @@ public sealed class MainForm : Form
     public void StartSearch()
     {
         ProgressCallback callback = this.ReportProgress;
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
         this.ApplyControlsToSettings(settings);
         // The list is refilled only when settings.ye reports true.
         if (settings.ye(callback))
@@ -1001,8 +1001,8 @@ public sealed class MainForm : Form
 
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
-        // Application state is handed to AppState.bw().xx() before the form closes.
-        AppState.bw().xx();
+        // Application state is handed to AppState.GetInstance().xx() before the form closes.
+        AppState.GetInstance().xx();
         base.OnClosing(e);
     }
 
@@ -1027,7 +1027,7 @@ public sealed class MainForm : Form
         if (index != -1)
         {
             ListViewItem item = this.resultsListView.Items[index];
-            foreach (ItemRecord record in AppState.bw().Settings.ih)
+            foreach (ItemRecord record in AppState.GetInstance().Settings.ih)
             {
                 // Column 6 holds the record Category, which is used as the key and the launch
                 // target. Every matching record starts a process, and start failures are ignored.
@@ -1057,10 +1057,10 @@ public sealed class MainForm : Form
         int index = this.GetSelectedIndex();
         this.resultsListView.Items.Clear();
 
-        this.countTextBox.Text = AppState.bw().Settings.ih.Count.ToString();
+        this.countTextBox.Text = AppState.GetInstance().Settings.ih.Count.ToString();
 
-        SessionData session = AppState.bw().Session;
-        foreach (ItemRecord record in AppState.bw().Settings.ih)
+        SessionData session = AppState.GetInstance().Session;
+        foreach (ItemRecord record in AppState.GetInstance().Settings.ih)
         {
             string[] str = new string[8];
             str[0] = record.Name;
@@ -1181,14 +1181,14 @@ public sealed class MainForm : Form
     // Search button
     private void OnSearchClick(object sender, EventArgs e)
     {
-        AppSettings settings = AppState.bw().Settings;
-        OptionsStore options = AppState.bw().Options;
+        AppSettings settings = AppState.GetInstance().Settings;
+        OptionsStore options = AppState.GetInstance().Options;
 
-        if (this.searchTextBox.Text == string.Empty && options.wn != string.Empty)
+        if (this.searchTextBox.Text == string.Empty && options.RootLocation != string.Empty)
         {
-            if (MessageBox.Show(StringTable.xg(-772125931) + options.wn + StringTable.xg(-772125747) + Environment.NewLine + StringTable.xg(-772125738) + Environment.NewLine + Environment.NewLine + StringTable.xg(-772126615) + Environment.NewLine + Environment.NewLine + StringTable.xg(-772126632), StringTable.xg(-772126492), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+            if (MessageBox.Show(StringTable.xg(-772125931) + options.RootLocation + StringTable.xg(-772125747) + Environment.NewLine + StringTable.xg(-772125738) + Environment.NewLine + Environment.NewLine + StringTable.xg(-772126615) + Environment.NewLine + Environment.NewLine + StringTable.xg(-772126632), StringTable.xg(-772126492), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                options.wn = string.Empty;
+                options.RootLocation = string.Empty;
             }
         }
 
@@ -1264,7 +1264,7 @@ public sealed class MainForm : Form
     // View in Browser
     private void OnViewInBrowserClick(object sender, EventArgs e)
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
 
         System.Diagnostics.Process process = new System.Diagnostics.Process();
         process.StartInfo.FileName = settings.ix();
@@ -1289,7 +1289,7 @@ public sealed class MainForm : Form
         // Enter starts a search. Min and max are parsed again inside ReloadItems.
         if (e.KeyChar == '\r')
         {
-            AppSettings settings = AppState.bw().Settings;
+            AppSettings settings = AppState.GetInstance().Settings;
             settings.hx = this.searchTextBox.Text;
             settings.id = this.optionCheckBox.Checked;
             settings.ie = this.extraOptionCheckBox.Checked;
@@ -1328,7 +1328,7 @@ public sealed class MainForm : Form
 
     private void UpdateRangeControls()
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
         string prefix = string.Empty;
         if (this.sourcesListBox.SelectedIndex != -1)
         {
@@ -1372,12 +1372,12 @@ public sealed class MainForm : Form
     {
         this.listsCheckedListBox.Items.Clear();
 
-        foreach (TextPair pair in AppState.bw().Records)
+        foreach (TextPair pair in AppState.GetInstance().Records)
         {
             this.listsCheckedListBox.Items.Add(pair.First);
         }
 
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
 
         foreach (string str in settings.hv)
         {
@@ -1399,7 +1399,7 @@ public sealed class MainForm : Form
     // check box clicked
     private void OnListCheckChanged(object sender, EventArgs e)
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
 
         // CheckOnClick toggles the item on selection, so the selected item's new state decides
         // whether it is added to or removed from settings.hv.
@@ -1423,7 +1423,7 @@ public sealed class MainForm : Form
     // Source list selection changed
     private void OnSourceChanged(object sender, EventArgs e)
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
         if (this.sourcesListBox.SelectedItem != null)
         {
             settings.hz = this.sourcesListBox.SelectedItem.ToString();
@@ -1488,7 +1488,7 @@ public sealed class MainForm : Form
 
     private void OnToggleAllClick(object sender, EventArgs e)
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
         this.toggleAllButton.Text = StringTable.xg(-772115773);
         // Each press flips between checking all lists and clearing all of them. settings.hv is
         // rebuilt from scratch either way.
@@ -1534,7 +1534,7 @@ public sealed class MainForm : Form
         Form form = new FolderForm();
         form.ShowDialog();
 
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
         // Lists chosen in FolderForm that are not yet in the box are added before the check states
         // are synced.
         foreach (string str in settings.hv)
@@ -1554,7 +1554,7 @@ public sealed class MainForm : Form
     /// </summary>
     private void SyncControlsFromSettings()
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
 
         for (int i = 0; i <= this.listsCheckedListBox.Items.Count - 1; i++)
         {
@@ -1638,7 +1638,7 @@ public sealed class MainForm : Form
     /// </summary>
     private void SetMark(int index, string mark)
     {
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
 
         ListViewItem item = this.resultsListView.Items[index];
         int markIndex = this.FindMark(item.SubItems[6].Text);
@@ -1669,7 +1669,7 @@ public sealed class MainForm : Form
     // Find mark based upon post url
     private int FindMark(string url)
     {
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
 
         for (int i = 0; i <= session.uy.Count - 1; i++)
         {
@@ -1707,7 +1707,7 @@ public sealed class MainForm : Form
             return;
         }
 
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
         ListViewItem item = this.resultsListView.Items[index];
 
         // Removes every session mark whose name matches this row's Category.
@@ -1743,7 +1743,7 @@ public sealed class MainForm : Form
 
     private void OnResetClick(object sender, EventArgs e)
     {
-        AppSettings settings = AppState.bw().Settings;
+        AppSettings settings = AppState.GetInstance().Settings;
 
         // When a search or hw is set, Yes opens OptionsForm2 instead of resetting, No resets, and
         // Cancel does nothing.
@@ -1778,19 +1778,19 @@ public sealed class MainForm : Form
 
         this.allChecked = false;
 
-        OptionsStore options = AppState.bw().Options;
-        options.wn = string.Empty;
-        options.wo = false;
-        options.wp = false;
-        options.wq = false;
-        options.wr = false;
-        options.ws = false;
-        options.wt = 0;
-        options.wu = false;
-        options.wv = false;
-        options.ww = false;
-        options.wx = false;
-        options.wy = false;
+        OptionsStore options = AppState.GetInstance().Options;
+        options.RootLocation = string.Empty;
+        options.ShowDoneStatus = false;
+        options.ShowCreated = false;
+        options.ShowDueDate = false;
+        options.ShowPriorities = false;
+        options.ShowComments = false;
+        options.FontSizeIndex = 0;
+        options.LittleText = false;
+        options.BoldText = false;
+        options.WindowMin = false;
+        options.WindowMedium = false;
+        options.WindowMax = false;
     }
 
     private void OnOptionsForm2SecondClick(object sender, EventArgs e)
@@ -1899,7 +1899,7 @@ public sealed class MainForm : Form
             return;
         }
 
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
         ListViewItem item = this.resultsListView.Items[index];
         List<string> ls = new List<string>();
 
@@ -1950,7 +1950,7 @@ public sealed class MainForm : Form
     // Enlarge Font
     private void OnEnlargeFontClick(object sender, EventArgs e)
     {
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
 
         this.resultsListView.Font = new Font(StringTable.xg(-772142425), this.resultsListView.Font.SizeInPoints + 1);
         // session.ux tracks the size so it is restored on the next start.
@@ -1960,7 +1960,7 @@ public sealed class MainForm : Form
     // Diminish Font
     private void OnShrinkFontClick(object sender, EventArgs e)
     {
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
 
         // The font size never goes below 1 point.
         if (this.resultsListView.Font.SizeInPoints <= 1)
@@ -1977,7 +1977,7 @@ public sealed class MainForm : Form
     {
         Regex re = new Regex(StringTable.xg(-772125391), RegexOptions.IgnoreCase);
         List<string> ls = new List<string>();
-        SessionData session = AppState.bw().Session;
+        SessionData session = AppState.GetInstance().Session;
 
         int count = 0;
 
@@ -2068,13 +2068,13 @@ public sealed class MainForm : Form
     {
         if (e.Button == System.Windows.Forms.MouseButtons.Left)
         {
-            SessionData session = AppState.bw().Session;
+            SessionData session = AppState.GetInstance().Session;
 
             int index = this.GetSelectedIndex();
             if (index != -1)
             {
                 ListViewItem item = this.resultsListView.Items[index];
-                foreach (ItemRecord record in AppState.bw().Settings.ih)
+                foreach (ItemRecord record in AppState.GetInstance().Settings.ih)
                 {
                     if (item.SubItems[6].Text == record.Category)
                     {

@@ -1,0 +1,11 @@
+using System;
+using System.Windows.Forms;
+
+public static class Program
+{
+    [STAThread]
+    public static void Main()
+    {
+        Application.Run(new MainForm());
+    }
+}

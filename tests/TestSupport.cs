@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Gives each test a fresh program state and reaches the forms' private handlers as their
+/// controls would.
+/// </summary>
+public static class TestSupport
+{
+    public static AppState Fresh()
+    {
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "state.xml"));
+        AppState state = AppState.GetInstance();
+        state.Settings = new AppSettings();
+        state.Options = new OptionsStore();
+        state.Session = new SessionData();
+        state.Records.Clear();
+        return state;
+    }
+
+    public static T Get<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+    }
+
+    public static object Call(object target, string name, params object[] args)
+    {
+        MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        try
+        {
+            return method.Invoke(target, args);
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException;
+        }
+    }
+
+    /// <summary>Raises a handler the way its control's event would.</summary>
+    public static void Raise(object target, string handler)
+    {
+        Call(target, handler, null, EventArgs.Empty);
+    }
+
+    /// <summary>
+    /// Runs act on the next dialog of type T once a modal loop shows it; any other dialog (a
+    /// message box) met before it is closed.
+    /// </summary>
+    public static void OnDialog<T>(Action<T> act) where T : Form
+    {
+        Timer timer = new Timer();
+        timer.Interval = 200;
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Visible && form.Modal)
+                {
+                    if (form is T dialog)
+                    {
+                        timer.Dispose();
+                        act(dialog);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+}
