@@ -22,6 +22,21 @@ public static class TestSupport
         return state;
     }
 
+    /// <summary>Writes one list's entries of one source tail; returns the list's address.</summary>
+    public static string MakeList(string tail, params string[] lines)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "entrysearch-" + Guid.NewGuid().ToString("N")) + "/";
+        Directory.CreateDirectory(folder);
+        File.WriteAllLines(folder + tail, lines);
+        return folder;
+    }
+
+    /// <summary>One tab-separated entry line in ItemRecord's field order.</summary>
+    public static string Entry(string name, string id, string date, string notes, string category)
+    {
+        return string.Join("\t", name, id, "artist", date, notes, "title", category, "description");
+    }
+
     public static T Get<T>(object target, string name)
     {
         return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
