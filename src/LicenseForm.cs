@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 /// <summary>
@@ -10,7 +11,9 @@ public sealed class LicenseForm : Form {
 
     public LicenseForm() {
         InitializeComponent();
-        this.productLabel.Text = Application.ProductName + " " + Application.ProductVersion;
+        Assembly assembly = typeof(LicenseForm).Assembly;
+        AssemblyProductAttribute product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute));
+        this.productLabel.Text = product.Product + " " + assembly.GetName().Version;
     }
 
     private void InitializeComponent() {

@@ -1318,11 +1318,13 @@ public sealed class MainForm : Form
 
         int count = this.commandLineArgs.Length;
         // commandLineArgs[0] is the executable path, so the first user argument is at index 1.
-        // This argument starts the form minimized and hidden from the taskbar.
+        // This argument starts the form minimized and hidden from the taskbar. ShowInTaskbar
+        // recreates the window, so it is set while the window is still shown: under Mono,
+        // recreating a minimized window waits for a map that never comes.
         if (count > 1 && this.commandLineArgs[1] == StringTable.xg(-772124694))
         {
-            this.WindowState = FormWindowState.Minimized;
             this.ShowInTaskbar = false;
+            this.WindowState = FormWindowState.Minimized;
         }
     }
 

@@ -34,7 +34,7 @@ public class EntryActionTests
 
     private static MainForm Searched()
     {
-        MainForm form = new MainForm();
+        MainForm form = TestSupport.NewMainForm();
         form.Show();
         TestSupport.Raise(form, "OnSearchClick");
         return form;

@@ -31,7 +31,7 @@ public class SearchTests
     public void SearchButtonShowsTheMatchesOfEveryCheckedListNewestFirst()
     {
         TwoLists();
-        using (MainForm form = new MainForm())
+        using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
             TestSupport.Get<TextBox>(form, "searchTextBox").Text = "red";
@@ -46,7 +46,7 @@ public class SearchTests
     public void ColumnClickSortsAndASecondClickReverses()
     {
         TwoLists();
-        using (MainForm form = new MainForm())
+        using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
             TestSupport.Raise(form, "OnSearchClick");
@@ -63,7 +63,7 @@ public class SearchTests
     public void TimerSearchRunsOnlyWhenAutomaticSearchIsOn()
     {
         AppState state = TwoLists();
-        using (MainForm form = new MainForm())
+        using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
             form.StartSearch();
@@ -155,15 +155,16 @@ public class SearchTests
     public void ListsEditedInSettingsRefillTheListsBox()
     {
         TestSupport.Fresh();
-        using (MainForm form = new MainForm())
+        using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
-            TestSupport.OnDialog<SettingsForm>(dialog =>
+            using (SettingsForm dialog = new SettingsForm(1))
             {
                 TestSupport.Get<DataGridView>(dialog, "listsGridView").Rows.Add("C", "/lists/c/");
                 TestSupport.Raise(dialog, "OkButton_Click");
-            });
-            TestSupport.Raise(form, "OnSettingsPageOneClick");
+            }
+
+            TestSupport.Call(form, "PopulateLists");
 
             Assert.Equal("/lists/c/", AppState.GetInstance().Records.Single().Second);
             Assert.Equal("C", TestSupport.Get<CheckedListBox>(form, "listsCheckedListBox").Items[0]);

@@ -11,7 +11,7 @@ public class StartUpTests
         state.xx();
         state.Session.ux = 3;
 
-        using (MainForm form = new MainForm())
+        using (MainForm form = TestSupport.NewMainForm())
         {
             Assert.Equal(11f, TestSupport.Get<ListView>(form, "resultsListView").Font.SizeInPoints);
             Assert.Equal(state.Settings.iq / 10, form.progressBar.Maximum);
@@ -23,7 +23,7 @@ public class StartUpTests
     {
         AppState state = TestSupport.Fresh();
         state.Records.Add(new TextPair("a", "/lists/a/"));
-        using (MainForm form = new MainForm())
+        using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
             TestSupport.Raise(form, "OnEnlargeFontClick");

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -11,8 +13,14 @@ using System.Windows.Forms;
 /// </summary>
 public static class TestSupport
 {
+    private static readonly List<Timer> Pending = new List<Timer>();
+
+
+    /// <summary>Starts from an empty state with no state file.</summary>
     public static AppState Fresh()
     {
+        Pending.ForEach(timer => timer.Dispose());
+        Pending.Clear();
         File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "state.xml"));
         AppState state = AppState.GetInstance();
         state.Settings = new AppSettings();
@@ -20,6 +28,17 @@ public static class TestSupport
         state.Session = new SessionData();
         state.Records.Clear();
         return state;
+    }
+
+    /// <summary>
+    /// A MainForm as Program makes it, with its one-second timer stopped: a disposed form's timer
+    /// would go on writing its controls into the shared settings during later tests.
+    /// </summary>
+    public static MainForm NewMainForm()
+    {
+        MainForm form = new MainForm();
+        Get<Timer>(form, "refreshTimer").Stop();
+        return form;
     }
 
     /// <summary>Writes one list's entries of one source tail; returns the list's address.</summary>
@@ -63,30 +82,24 @@ public static class TestSupport
 
     /// <summary>
     /// Runs act on the next dialog of type T once a modal loop shows it; any other dialog (a
-    /// message box) met before it is closed.
+    /// message box) met on top before it is closed.
     /// </summary>
     public static void OnDialog<T>(Action<T> act) where T : Form
     {
         Timer timer = new Timer();
+        Pending.Add(timer);
         timer.Interval = 200;
         timer.Tick += (sender, e) =>
         {
-            foreach (Form form in Application.OpenForms)
+            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && form.Modal);
+            if (top is T dialog)
             {
-                if (form.Visible && form.Modal)
-                {
-                    if (form is T dialog)
-                    {
-                        timer.Dispose();
-                        act(dialog);
-                    }
-                    else
-                    {
-                        form.Close();
-                    }
-
-                    return;
-                }
+                timer.Dispose();
+                act(dialog);
+            }
+            else if (top != null)
+            {
+                top.Close();
             }
         };
         timer.Start();
