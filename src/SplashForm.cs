@@ -33,7 +33,7 @@ public sealed class SplashForm : Form {
         this.logoPictureBox.Name = "pictureBox1";
         this.logoPictureBox.TabIndex = 0;
         this.logoPictureBox.TabStop = false;
-        this.closeTimer.Interval = 1000;
+        this.closeTimer.Interval = 1500;
         this.closeTimer.Enabled = true;
         this.closeTimer.Tick += this.CloseTimer_Tick;
         this.ClientSize = new System.Drawing.Size(112, 45);

@@ -159,8 +159,9 @@ public class DialogTests
         using (MainForm form = TestSupport.NewMainForm())
         {
             form.commandLineArgs = new[] { "EntrySearch.exe", StringTable.xg(-772124694) };
-            form.Show();
+            TestSupport.Raise(form, "OnFormLoad");
             Assert.False(form.ShowInTaskbar);
+            Assert.Equal(FormWindowState.Minimized, form.WindowState);
         }
     }
 

@@ -158,13 +158,12 @@ public class SearchTests
         using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
-            using (SettingsForm dialog = new SettingsForm(1))
+            TestSupport.OnDialog<SettingsForm>(dialog =>
             {
                 TestSupport.Get<DataGridView>(dialog, "listsGridView").Rows.Add("C", "/lists/c/");
                 TestSupport.Raise(dialog, "OkButton_Click");
-            }
-
-            TestSupport.Call(form, "PopulateLists");
+            });
+            TestSupport.Raise(form, "OnSettingsPageOneClick");
 
             Assert.Equal("/lists/c/", AppState.GetInstance().Records.Single().Second);
             Assert.Equal("C", TestSupport.Get<CheckedListBox>(form, "listsCheckedListBox").Items[0]);
