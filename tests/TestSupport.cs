@@ -15,7 +15,6 @@ public static class TestSupport
 {
     private static readonly List<Timer> Pending = new List<Timer>();
 
-
     /// <summary>Starts from an empty state with no state file.</summary>
     public static AppState Fresh()
     {
