@@ -32,31 +32,33 @@ public sealed class AppSettings
         this.ih.Clear();
         string tail = this.SourceTail();
         int done = 0;
-        foreach (string name in this.hv)
+        using (WebClient client = new WebClient())
         {
-            string address = this.ListAddress(name);
-            if (address != null)
+            foreach (string name in this.hv)
             {
-                string content = null;
-                try
+                string address = this.ListAddress(name);
+                if (address != null)
                 {
-                    WebClient client = new WebClient();
-                    content = client.DownloadString(address + tail);
-                }
-                catch (Exception e) when (e is WebException || e is UriFormatException)
-                {
+                    string content = null;
+                    try
+                    {
+                        content = client.DownloadString(address + tail);
+                    }
+                    catch (Exception e) when (e is WebException || e is UriFormatException)
+                    {
+                    }
+
+                    if (content != null)
+                    {
+                        this.ReadEntries(content);
+                    }
                 }
 
-                if (content != null)
+                done++;
+                if (cb(done * (this.iq / 10) / this.hv.Count, this.ih.Count))
                 {
-                    this.ReadEntries(content);
+                    break;
                 }
-            }
-
-            done++;
-            if (cb(done * (this.iq / 10) / this.hv.Count, this.ih.Count))
-            {
-                break;
             }
         }
     }
