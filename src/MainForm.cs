@@ -1385,11 +1385,11 @@ public sealed class MainForm : Form
         {
             // Checked lists missing from the records are added. The search is repeated after Add
             // because the box is Sorted and the new index is not known in advance.
-            int index = this.listsCheckedListBox.FindString(str);
+            int index = this.listsCheckedListBox.FindStringExact(str);
             if (index == -1)
             {
                 this.listsCheckedListBox.Items.Add(str);
-                index = this.listsCheckedListBox.FindString(str);
+                index = this.listsCheckedListBox.FindStringExact(str);
             }
 
             this.listsCheckedListBox.SetItemCheckState(index, System.Windows.Forms.CheckState.Checked);
@@ -1864,12 +1864,12 @@ public sealed class MainForm : Form
             // are printed.
             if (item.BackColor.Name == StringTable.xg(-772125553))
             {
-                this.webBrowser.Url = new Uri(item.SubItems[5].Text.ToString());
-                this.webBrowser.Navigate(item.SubItems[5].Text.ToString());
-                // This waits on the UI thread in 2-second steps until the page stops loading.
+                this.webBrowser.Url = new Uri(item.SubItems[6].Text.ToString());
+                this.webBrowser.Navigate(item.SubItems[6].Text.ToString());
+                // This pumps the UI thread's messages until the page stops loading.
                 while (this.webBrowser.IsBusy)
                 {
-                    Thread.Sleep(2000);
+                    Application.DoEvents();
                 }
 
                 if (DialogResult.OK == MessageBox.Show(StringTable.xg(-772125540) + item.SubItems[0].Text.ToString(), StringTable.xg(-772125334), MessageBoxButtons.OKCancel))
@@ -1994,10 +1994,20 @@ public sealed class MainForm : Form
                     count++;
 
                     // Each marked row's Category is downloaded as a URL. Proxy = null skips the
-                    // system proxy lookup.
-                    WebClient client = new WebClient();
-                    client.Proxy = null;
-                    string content = client.DownloadString(item.SubItems[6].Text);
+                    // system proxy lookup. A page that cannot be read gives no links.
+                    string content;
+                    using (WebClient client = new WebClient())
+                    {
+                        client.Proxy = null;
+                        try
+                        {
+                            content = client.DownloadString(item.SubItems[6].Text);
+                        }
+                        catch (WebException)
+                        {
+                            continue;
+                        }
+                    }
 
                     for (Match m = re.Match(content); m.Success; m = m.NextMatch())
                     {

@@ -283,7 +283,7 @@ public sealed class OptionsForm : Form {
         this.rootLocationTextBox.Name = "TextBox1";
         this.rootLocationTextBox.Size = new System.Drawing.Size(274, 20);
         this.rootLocationTextBox.TabIndex = 0;
-        this.rootHintTextBox.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+        this.rootHintTextBox.BackColor = System.Drawing.SystemColors.InactiveCaption;
         this.rootHintTextBox.BorderStyle = BorderStyle.None;
         this.rootHintTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
         this.rootHintTextBox.Location = new System.Drawing.Point(24, 51);

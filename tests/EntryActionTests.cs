@@ -105,9 +105,9 @@ public class EntryActionTests
     }
 
     [Fact]
-    public void FindLinksListsTheDistinctMatchesOfTheMarkedPages()
+    public void FindLinksListsTheDistinctMatchesOfTheMarkedPagesAndPassesOverAnUnreadableOne()
     {
-        Pages("a xg:4d b XG:4D c xg:4d", "31 only here");
+        string[] pages = Pages("unreadable", "a xg:4d b XG:4D c xg:4d", "31 only here");
         using (MainForm form = Searched())
         {
             string report = null;
@@ -116,8 +116,13 @@ public class EntryActionTests
             TestSupport.Raise(form, "OnFindLinksClick");
             Assert.Equal(StringTable.xg(-772128173), message);
 
-            Select(form, 0);
-            TestSupport.Raise(form, "OnYellowMarkClick");
+            foreach (int row in new[] { 0, 1 })
+            {
+                Select(form, row);
+                TestSupport.Raise(form, "OnYellowMarkClick");
+            }
+
+            File.Delete(pages[0]);
             TestSupport.OnDialog<ReportForm>(dialog => { report = dialog.jd.Text; dialog.Close(); });
             TestSupport.Raise(form, "OnFindLinksClick");
 
