@@ -30,7 +30,7 @@ public sealed class AppState
         return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "state.xml");
     }
 
-    public void bx()
+    public void Load()
     {
         if (!File.Exists(StatePath()))
         {
@@ -47,7 +47,7 @@ public sealed class AppState
         }
     }
 
-    public void xx()
+    public void Save()
     {
         using (FileStream stream = File.Create(StatePath()))
         {
@@ -58,7 +58,7 @@ public sealed class AppState
     /// <summary>
     /// The folder of the saved .jl searches.
     /// </summary>
-    public static string xy()
+    public static string SavedSearchFolder()
     {
         string root = GetInstance().Options.RootLocation;
         return root != string.Empty ? root : AppDomain.CurrentDomain.BaseDirectory;

@@ -13,7 +13,7 @@ public sealed class FolderForm : Form {
 
     public FolderForm() {
         InitializeComponent();
-        foreach (string path in Directory.GetFiles(AppState.xy(), "*.jl")) {
+        foreach (string path in Directory.GetFiles(AppState.SavedSearchFolder(), "*.jl")) {
             this.searchesListBox.Items.Add(Path.GetFileNameWithoutExtension(path));
         }
     }
@@ -59,7 +59,7 @@ public sealed class FolderForm : Form {
     private void OkButton_Click(Object sender, EventArgs e) {
         if (this.searchesListBox.SelectedItem != null) {
             string name = this.searchesListBox.SelectedItem.ToString();
-            using (FileStream stream = File.OpenRead(Path.Combine(AppState.xy(), name + ".jl"))) {
+            using (FileStream stream = File.OpenRead(Path.Combine(AppState.SavedSearchFolder(), name + ".jl"))) {
                 AppSettings settings = (AppSettings)new XmlSerializer(typeof(AppSettings)).Deserialize(stream);
                 settings.hw = name;
                 AppState.GetInstance().Settings = settings;

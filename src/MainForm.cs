@@ -128,7 +128,7 @@ public sealed class MainForm : Form
         System.Threading.Thread.Sleep(ts);
         this.splashThread.Abort();
 
-        AppState.GetInstance().bx();
+        AppState.GetInstance().Load();
         AppSettings settings = AppState.GetInstance().Settings;
         // The bar maximum is a tenth of settings.iq; for example, iq = 2000 gives a maximum of
         // 200. It must match the scale used by ReportProgress values.
@@ -1001,8 +1001,8 @@ public sealed class MainForm : Form
 
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
-        // Application state is handed to AppState.GetInstance().xx() before the form closes.
-        AppState.GetInstance().xx();
+        // Application state is handed to AppState.GetInstance().Save() before the form closes.
+        AppState.GetInstance().Save();
         base.OnClosing(e);
     }
 
@@ -1526,7 +1526,7 @@ public sealed class MainForm : Form
 
     private void OnOpenFolderClick(object sender, EventArgs e)
     {
-        string folder = AppState.xy();
+        string folder = AppState.SavedSearchFolder();
         if (!Directory.Exists(folder))
         {
             System.Windows.Forms.MessageBox.Show(StringTable.xg(-772124710), StringTable.xg(-772124788), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
@@ -1820,7 +1820,7 @@ public sealed class MainForm : Form
         sd.Filter = StringTable.xg(-772125662);
         sd.AddExtension = true;
         sd.Title = StringTable.xg(-772125445);
-        sd.InitialDirectory = AppState.xy();
+        sd.InitialDirectory = AppState.SavedSearchFolder();
         if (sd.ShowDialog() == DialogResult.OK)
         {
             StreamWriter sw = System.IO.File.CreateText(sd.FileName);

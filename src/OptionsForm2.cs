@@ -67,7 +67,7 @@ public sealed class OptionsForm2 : Form {
         if (name != string.Empty) {
             AppSettings settings = AppState.GetInstance().Settings;
             settings.hw = name;
-            using (FileStream stream = File.Create(Path.Combine(AppState.xy(), name + ".jl"))) {
+            using (FileStream stream = File.Create(Path.Combine(AppState.SavedSearchFolder(), name + ".jl"))) {
                 new XmlSerializer(typeof(AppSettings)).Serialize(stream, settings);
             }
         }

@@ -109,7 +109,7 @@ public class DialogTests
     public void OptionsAreKeptAndTheirRootLocationIsTheSavedSearchFolder()
     {
         TestSupport.Fresh();
-        Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, AppState.xy());
+        Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, AppState.SavedSearchFolder());
         using (MainForm form = TestSupport.NewMainForm())
         {
             form.Show();
@@ -121,7 +121,7 @@ public class DialogTests
             });
             TestSupport.Raise(form, "OnOptionsClick");
             Assert.True(AppState.GetInstance().Options.BoldText);
-            Assert.Equal("/no/such/root", AppState.xy());
+            Assert.Equal("/no/such/root", AppState.SavedSearchFolder());
 
             string caption = null;
             TestSupport.OnDialog<Form>(box => { caption = box.Text; box.Close(); });

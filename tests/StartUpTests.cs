@@ -8,7 +8,7 @@ public class StartUpTests
     {
         AppState state = TestSupport.Fresh();
         state.Session.ux = 11;
-        state.xx();
+        state.Save();
         state.Session.ux = 3;
 
         using (MainForm form = TestSupport.NewMainForm())
@@ -32,7 +32,7 @@ public class StartUpTests
 
         state.Session.ux = 1;
         state.Records.Clear();
-        state.bx();
+        state.Load();
 
         Assert.Equal(9, state.Session.ux);
         Assert.Equal("/lists/a/", state.Records[0].Second);
