@@ -27,7 +27,7 @@ public sealed class AppSettings
     /// <summary>
     /// Reads every checked list's entries of the current source and keeps those that match.
     /// </summary>
-    public void iv(MainForm.ProgressCallback cb)
+    public void Search(MainForm.ProgressCallback cb)
     {
         this.ih.Clear();
         string tail = this.SourceTail();
@@ -130,14 +130,14 @@ public sealed class AppSettings
     /// <summary>
     /// The timer's automatic search: runs only when ig is set.
     /// </summary>
-    public bool ye(MainForm.ProgressCallback cb)
+    public bool AutoSearch(MainForm.ProgressCallback cb)
     {
         if (!this.ig)
         {
             return false;
         }
 
-        this.iv(cb);
+        this.Search(cb);
         return true;
     }
 
@@ -145,7 +145,7 @@ public sealed class AppSettings
     /// Address of the first checked list's entries of the current source; empty when no list is
     /// checked.
     /// </summary>
-    public string ix()
+    public string FirstListAddress()
     {
         string address = this.hv.Count == 0 ? null : this.ListAddress(this.hv[0]);
         return address == null ? string.Empty : address + this.SourceTail();

@@ -918,9 +918,9 @@ public sealed class MainForm : Form
         AppSettings settings = AppState.GetInstance().Settings;
         this.ApplyControlsToSettings(settings);
         this.progressBar.Maximum = settings.iq / 10;
-        // settings.iv calls ReportProgress as it goes. A true return from ReportProgress
+        // settings.Search calls ReportProgress as it goes. A true return from ReportProgress
         // (cancelRequested) asks it to stop.
-        settings.iv(callback);
+        settings.Search(callback);
         // The bar is forced to full once the reload returns, whether it finished or was cancelled.
         this.progressBar.Value = this.progressBar.Maximum;
         // The cancel request is cleared only after the reload, so it applies to one run only.
@@ -977,8 +977,8 @@ public sealed class MainForm : Form
         ProgressCallback callback = this.ReportProgress;
         AppSettings settings = AppState.GetInstance().Settings;
         this.ApplyControlsToSettings(settings);
-        // The list is refilled only when settings.ye reports true.
-        if (settings.ye(callback))
+        // The list is refilled only when settings.AutoSearch reports true.
+        if (settings.AutoSearch(callback))
         {
             this.FillResults();
         }
@@ -1267,7 +1267,7 @@ public sealed class MainForm : Form
         AppSettings settings = AppState.GetInstance().Settings;
 
         System.Diagnostics.Process process = new System.Diagnostics.Process();
-        process.StartInfo.FileName = settings.ix();
+        process.StartInfo.FileName = settings.FirstListAddress();
         process.StartInfo.UseShellExecute = true;
         try
         {

@@ -93,7 +93,7 @@ public class SearchTests
         settings.im = !anyWord && !phrase;
         settings.io = phrase;
 
-        settings.iv((value, count) => false);
+        settings.Search((value, count) => false);
 
         Assert.Equal(expected, string.Join("|", settings.ih.Select(r => r.Name)));
     }
@@ -112,7 +112,7 @@ public class SearchTests
         state.Settings.ia = 10;
         state.Settings.ib = 99;
 
-        state.Settings.iv((value, count) => false);
+        state.Settings.Search((value, count) => false);
 
         Assert.Equal(new[] { "in", "word" }, state.Settings.ih.Select(r => r.Name));
     }
@@ -125,7 +125,7 @@ public class SearchTests
         state.Records.Add(new TextPair("missing", "/nonexistent/folder/"));
         List<int> values = new List<int>();
 
-        state.Settings.iv((value, count) => { values.Add(value); return false; });
+        state.Settings.Search((value, count) => { values.Add(value); return false; });
 
         Assert.Equal(new[] { 66, 133, 200 }, values);
         Assert.Equal(3, state.Settings.ih.Count);
@@ -136,7 +136,7 @@ public class SearchTests
     {
         AppSettings settings = TwoLists().Settings;
 
-        settings.iv((value, count) => true);
+        settings.Search((value, count) => true);
 
         Assert.Equal(new[] { "Red Guitar", "Blue Piano" }, settings.ih.Select(r => r.Name));
     }
@@ -145,10 +145,10 @@ public class SearchTests
     public void BrowserAddressIsTheFirstCheckedListWithTheSourceTail()
     {
         AppState state = TwoLists();
-        Assert.Equal(state.Records[0].Second + "1", state.Settings.ix());
+        Assert.Equal(state.Records[0].Second + "1", state.Settings.FirstListAddress());
 
         state.Settings.hv.Clear();
-        Assert.Equal(string.Empty, state.Settings.ix());
+        Assert.Equal(string.Empty, state.Settings.FirstListAddress());
     }
 
     [Fact]
