@@ -10,22 +10,22 @@ public sealed class ColumnSorter : IComparer
     private int column;
     private SortOrder order = SortOrder.None;
 
-    public void jb(int column)
+    public void SetColumn(int column)
     {
         this.column = column;
     }
 
-    public void jb(SortOrder order)
+    public void SetOrder(SortOrder order)
     {
         this.order = order;
     }
 
-    public int jb()
+    public int GetColumn()
     {
         return this.column;
     }
 
-    public SortOrder yf()
+    public SortOrder GetOrder()
     {
         return this.order;
     }

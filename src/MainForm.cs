@@ -151,8 +151,8 @@ public sealed class MainForm : Form
         // The sorter must be attached before its column and order are set. The initial sort is
         // column 3 (dateColumn) descending.
         this.resultsListView.ListViewItemSorter = this.columnSorter;
-        this.columnSorter.jb(3);
-        this.columnSorter.jb(SortOrder.Descending);
+        this.columnSorter.SetColumn(3);
+        this.columnSorter.SetOrder(SortOrder.Descending);
         this.allChecked = false;
 
         SessionData session = AppState.GetInstance().Session;
@@ -1158,21 +1158,21 @@ public sealed class MainForm : Form
     private void OnColumnClick(object sender, ColumnClickEventArgs e)
     {
         // Clicking the current sort column flips the order. Any other column starts ascending.
-        if (e.Column == this.columnSorter.jb())
+        if (e.Column == this.columnSorter.GetColumn())
         {
-            if (this.columnSorter.yf() == SortOrder.Ascending)
+            if (this.columnSorter.GetOrder() == SortOrder.Ascending)
             {
-                this.columnSorter.jb(SortOrder.Descending);
+                this.columnSorter.SetOrder(SortOrder.Descending);
             }
             else
             {
-                this.columnSorter.jb(SortOrder.Ascending);
+                this.columnSorter.SetOrder(SortOrder.Ascending);
             }
         }
         else
         {
-            this.columnSorter.jb(e.Column);
-            this.columnSorter.jb(SortOrder.Ascending);
+            this.columnSorter.SetColumn(e.Column);
+            this.columnSorter.SetOrder(SortOrder.Ascending);
         }
 
         this.resultsListView.Sort();
