@@ -25,7 +25,7 @@ public sealed class DetailForm : Form {
         this.ResumeLayout(false);
     }
 
-    public void ui(String url) {
+    public void ShowPage(String url) {
         this.Text = url;
         this.webBrowser.Navigate(url);
     }

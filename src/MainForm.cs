@@ -558,7 +558,7 @@ public sealed class MainForm : Form
         this.toggleAllButton.Click += this.OnToggleAllClick;
 
         this.logoPictureBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.logoPictureBox.Image = ImageResources.vr();
+        this.logoPictureBox.Image = ImageResources.Logo();
         this.logoPictureBox.Location = new Point(735, 7);
         this.logoPictureBox.Name = StringTable.xg(-772115755);
         this.logoPictureBox.Size = new Size(112, 45);
@@ -1152,7 +1152,7 @@ public sealed class MainForm : Form
             this.detailForm.Show();
         }
 
-        this.detailForm.ui(record.Category.ToString());
+        this.detailForm.ShowPage(record.Category.ToString());
     }
 
     private void OnColumnClick(object sender, ColumnClickEventArgs e)
@@ -1804,13 +1804,13 @@ public sealed class MainForm : Form
     private void OnPrintPreviewClick(object sender, EventArgs e)
     {
         PrintHelper printHelper = new PrintHelper();
-        printHelper.vk(this.resultsListView);
+        printHelper.PrintPreview(this.resultsListView);
     }
 
     private void OnPrintClick(object sender, EventArgs e)
     {
         PrintHelper printHelper = new PrintHelper();
-        printHelper.vl(this.resultsListView);
+        printHelper.Print(this.resultsListView);
     }
 
     private void OnExportClick(object sender, EventArgs e)
@@ -1918,7 +1918,7 @@ public sealed class MainForm : Form
         viewer.ShowDialog();
 
         // Nothing is saved when the viewer returns no lines.
-        if (viewer.yb() == null || viewer.yb().Count == 0)
+        if (viewer.GetLines() == null || viewer.GetLines().Count == 0)
         {
             return;
         }
@@ -1929,7 +1929,7 @@ public sealed class MainForm : Form
             entry.Name = item.SubItems[6].Text;
             entry.Path = StringTable.xg(-772125904);
             entry.LastModified = DateTime.Now;
-            entry.Tags = viewer.yb();
+            entry.Tags = viewer.GetLines();
 
             session.uy.Add(entry);
         }
@@ -1937,7 +1937,7 @@ public sealed class MainForm : Form
         {
             string mark = session.uy[markIndex].Path;
             session.uy[markIndex].LastModified = DateTime.Now;
-            session.uy[markIndex].Tags = viewer.yb();
+            session.uy[markIndex].Tags = viewer.GetLines();
             if (!mark.EndsWith(StringTable.xg(-772125904)))
             {
                 mark = mark + StringTable.xg(-772125904);
@@ -2069,7 +2069,7 @@ public sealed class MainForm : Form
                 break;
             }
 
-            report.jd.Text += n + Environment.NewLine;
+            report.reportTextBox.Text += n + Environment.NewLine;
         }
 
         report.ShowDialog();

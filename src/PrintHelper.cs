@@ -11,7 +11,7 @@ public sealed class PrintHelper
     private List<string> lines;
     private int next;
 
-    public void vk(ListView view)
+    public void PrintPreview(ListView view)
     {
         using (PrintPreviewDialog dialog = new PrintPreviewDialog())
         {
@@ -20,7 +20,7 @@ public sealed class PrintHelper
         }
     }
 
-    public void vl(ListView view)
+    public void Print(ListView view)
     {
         using (PrintDialog dialog = new PrintDialog())
         {

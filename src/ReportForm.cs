@@ -4,23 +4,23 @@ using System.Windows.Forms;
 /// Shows a report in a read-only text box.
 /// </summary>
 public sealed class ReportForm : Form {
-    public TextBox jd;
+    public TextBox reportTextBox;
 
     public ReportForm() {
         InitializeComponent();
     }
 
     private void InitializeComponent() {
-        this.jd = new TextBox();
+        this.reportTextBox = new TextBox();
         this.SuspendLayout();
-        this.jd.Dock = DockStyle.Fill;
-        this.jd.Multiline = true;
-        this.jd.Name = "textBox1";
-        this.jd.ReadOnly = true;
-        this.jd.ScrollBars = ScrollBars.Both;
-        this.jd.TabIndex = 0;
+        this.reportTextBox.Dock = DockStyle.Fill;
+        this.reportTextBox.Multiline = true;
+        this.reportTextBox.Name = "textBox1";
+        this.reportTextBox.ReadOnly = true;
+        this.reportTextBox.ScrollBars = ScrollBars.Both;
+        this.reportTextBox.TabIndex = 0;
         this.ClientSize = new System.Drawing.Size(480, 320);
-        this.Controls.Add(this.jd);
+        this.Controls.Add(this.reportTextBox);
         this.Name = "ReportForm";
         this.ShowInTaskbar = false;
         this.ResumeLayout(false);

@@ -29,7 +29,7 @@ public sealed class SplashForm : Form {
         ((System.ComponentModel.ISupportInitialize)this.logoPictureBox).BeginInit();
         this.SuspendLayout();
         this.logoPictureBox.Dock = DockStyle.Fill;
-        this.logoPictureBox.Image = ImageResources.vr();
+        this.logoPictureBox.Image = ImageResources.Logo();
         this.logoPictureBox.Name = "pictureBox1";
         this.logoPictureBox.TabIndex = 0;
         this.logoPictureBox.TabStop = false;

@@ -58,7 +58,7 @@ public sealed class TextViewerForm : Form {
     /// <summary>
     /// The edited lines after OK; null after Cancel.
     /// </summary>
-    public List<string> yb() {
+    public List<string> GetLines() {
         return this.result;
     }
 

@@ -123,7 +123,7 @@ public class EntryActionTests
             }
 
             File.Delete(pages[0]);
-            TestSupport.OnDialog<ReportForm>(dialog => { report = dialog.jd.Text; dialog.Close(); });
+            TestSupport.OnDialog<ReportForm>(dialog => { report = dialog.reportTextBox.Text; dialog.Close(); });
             TestSupport.Raise(form, "OnFindLinksClick");
 
             Assert.Equal(new[] { "xg:4d", "XG:4D" }, report.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
