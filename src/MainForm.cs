@@ -29,10 +29,10 @@ public sealed class MainForm : Form
     private System.Windows.Forms.ToolStripMenuItem trayOpenMenuItem;
     private System.Windows.Forms.ToolStripMenuItem trayExitMenuItem;
     public System.Windows.Forms.ProgressBar progressBar;
-    private System.Windows.Forms.CheckBox optionCheckBox;
-    private System.Windows.Forms.RadioButton thirdModeRadioButton;
-    private System.Windows.Forms.RadioButton firstModeRadioButton;
-    private System.Windows.Forms.RadioButton secondModeRadioButton;
+    private System.Windows.Forms.CheckBox namesOnlyCheckBox;
+    private System.Windows.Forms.RadioButton exactPhraseRadioButton;
+    private System.Windows.Forms.RadioButton anyWordRadioButton;
+    private System.Windows.Forms.RadioButton allWordsRadioButton;
     private System.Windows.Forms.TextBox countTextBox;
     private System.Windows.Forms.ColumnHeader titleColumn;
     private System.Windows.Forms.ToolTip toolTip;
@@ -101,7 +101,7 @@ public sealed class MainForm : Form
     private System.Windows.Forms.ToolStripSeparator contextSeparator2;
     private System.Windows.Forms.ToolStripMenuItem enlargeFontMenuItem;
     private System.Windows.Forms.ToolStripMenuItem shrinkFontMenuItem;
-    private System.Windows.Forms.CheckBox extraOptionCheckBox;
+    private System.Windows.Forms.CheckBox caseSensitiveCheckBox;
     private System.Windows.Forms.LinkLabel optionsLinkLabel;
     public string[] commandLineArgs;
     public int pendingCount = 0;
@@ -161,11 +161,11 @@ public sealed class MainForm : Form
 
         this.sourcesListBox.SelectedItem = settings.hz;
         this.searchTextBox.Text = settings.hx;
-        this.optionCheckBox.Checked = settings.id;
-        this.extraOptionCheckBox.Checked = settings.ie;
-        this.firstModeRadioButton.Checked = settings.il;
-        this.secondModeRadioButton.Checked = settings.im;
-        this.thirdModeRadioButton.Checked = settings.io;
+        this.namesOnlyCheckBox.Checked = settings.id;
+        this.caseSensitiveCheckBox.Checked = settings.ie;
+        this.anyWordRadioButton.Checked = settings.il;
+        this.allWordsRadioButton.Checked = settings.im;
+        this.exactPhraseRadioButton.Checked = settings.io;
         this.statusLabel.Visible = settings.it;
 
         // The session start page and the browser's first URL come from the same string, so the two
@@ -233,10 +233,10 @@ public sealed class MainForm : Form
         this.trayOpenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.trayExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.progressBar = new System.Windows.Forms.ProgressBar();
-        this.optionCheckBox = new System.Windows.Forms.CheckBox();
-        this.thirdModeRadioButton = new System.Windows.Forms.RadioButton();
-        this.firstModeRadioButton = new System.Windows.Forms.RadioButton();
-        this.secondModeRadioButton = new System.Windows.Forms.RadioButton();
+        this.namesOnlyCheckBox = new System.Windows.Forms.CheckBox();
+        this.exactPhraseRadioButton = new System.Windows.Forms.RadioButton();
+        this.anyWordRadioButton = new System.Windows.Forms.RadioButton();
+        this.allWordsRadioButton = new System.Windows.Forms.RadioButton();
         this.countTextBox = new System.Windows.Forms.TextBox();
         this.toolTip = new System.Windows.Forms.ToolTip(this.components);
         this.secondToolTip = new System.Windows.Forms.ToolTip(this.components);
@@ -286,7 +286,7 @@ public sealed class MainForm : Form
         this.statusPanel = new System.Windows.Forms.Panel();
         this.toolbarPanel = new System.Windows.Forms.Panel();
         this.optionsLinkLabel = new System.Windows.Forms.LinkLabel();
-        this.extraOptionCheckBox = new System.Windows.Forms.CheckBox();
+        this.caseSensitiveCheckBox = new System.Windows.Forms.CheckBox();
         this.rangeLabel = new System.Windows.Forms.Label();
         this.maxLabel = new System.Windows.Forms.Label();
         this.minLabel = new System.Windows.Forms.Label();
@@ -502,41 +502,41 @@ public sealed class MainForm : Form
         this.progressBar.TabIndex = 16;
         this.progressBar.UseWaitCursor = true;
 
-        this.optionCheckBox.Anchor = AnchorStyles.Top;
-        this.optionCheckBox.AutoSize = true;
-        this.optionCheckBox.Location = new Point(528, 6);
-        this.optionCheckBox.Name = StringTable.xg(-772131754);
-        this.optionCheckBox.Size = new Size(75, 17);
-        this.optionCheckBox.TabIndex = 17;
-        this.optionCheckBox.Text = StringTable.xg(-772115954);
-        this.optionCheckBox.UseVisualStyleBackColor = true;
+        this.namesOnlyCheckBox.Anchor = AnchorStyles.Top;
+        this.namesOnlyCheckBox.AutoSize = true;
+        this.namesOnlyCheckBox.Location = new Point(528, 6);
+        this.namesOnlyCheckBox.Name = StringTable.xg(-772131754);
+        this.namesOnlyCheckBox.Size = new Size(75, 17);
+        this.namesOnlyCheckBox.TabIndex = 17;
+        this.namesOnlyCheckBox.Text = StringTable.xg(-772115954);
+        this.namesOnlyCheckBox.UseVisualStyleBackColor = true;
 
-        this.thirdModeRadioButton.AutoSize = true;
-        this.thirdModeRadioButton.Location = new Point(413, 29);
-        this.thirdModeRadioButton.Name = StringTable.xg(-772130891);
-        this.thirdModeRadioButton.Size = new Size(109, 17);
-        this.thirdModeRadioButton.TabIndex = 18;
-        this.thirdModeRadioButton.TabStop = true;
-        this.thirdModeRadioButton.Text = StringTable.xg(-772130940);
-        this.thirdModeRadioButton.UseVisualStyleBackColor = true;
+        this.exactPhraseRadioButton.AutoSize = true;
+        this.exactPhraseRadioButton.Location = new Point(413, 29);
+        this.exactPhraseRadioButton.Name = StringTable.xg(-772130891);
+        this.exactPhraseRadioButton.Size = new Size(109, 17);
+        this.exactPhraseRadioButton.TabIndex = 18;
+        this.exactPhraseRadioButton.TabStop = true;
+        this.exactPhraseRadioButton.Text = StringTable.xg(-772130940);
+        this.exactPhraseRadioButton.UseVisualStyleBackColor = true;
 
-        this.firstModeRadioButton.AutoSize = true;
-        this.firstModeRadioButton.Location = new Point(330, 29);
-        this.firstModeRadioButton.Name = StringTable.xg(-772130833);
-        this.firstModeRadioButton.Size = new Size(77, 17);
-        this.firstModeRadioButton.TabIndex = 19;
-        this.firstModeRadioButton.TabStop = true;
-        this.firstModeRadioButton.Text = StringTable.xg(-772130845);
-        this.firstModeRadioButton.UseVisualStyleBackColor = true;
+        this.anyWordRadioButton.AutoSize = true;
+        this.anyWordRadioButton.Location = new Point(330, 29);
+        this.anyWordRadioButton.Name = StringTable.xg(-772130833);
+        this.anyWordRadioButton.Size = new Size(77, 17);
+        this.anyWordRadioButton.TabIndex = 19;
+        this.anyWordRadioButton.TabStop = true;
+        this.anyWordRadioButton.Text = StringTable.xg(-772130845);
+        this.anyWordRadioButton.UseVisualStyleBackColor = true;
 
-        this.secondModeRadioButton.AutoSize = true;
-        this.secondModeRadioButton.Location = new Point(243, 29);
-        this.secondModeRadioButton.Name = StringTable.xg(-772130980);
-        this.secondModeRadioButton.Size = new Size(84, 17);
-        this.secondModeRadioButton.TabIndex = 20;
-        this.secondModeRadioButton.TabStop = true;
-        this.secondModeRadioButton.Text = StringTable.xg(-772130992);
-        this.secondModeRadioButton.UseVisualStyleBackColor = true;
+        this.allWordsRadioButton.AutoSize = true;
+        this.allWordsRadioButton.Location = new Point(243, 29);
+        this.allWordsRadioButton.Name = StringTable.xg(-772130980);
+        this.allWordsRadioButton.Size = new Size(84, 17);
+        this.allWordsRadioButton.TabIndex = 20;
+        this.allWordsRadioButton.TabStop = true;
+        this.allWordsRadioButton.Text = StringTable.xg(-772130992);
+        this.allWordsRadioButton.UseVisualStyleBackColor = true;
 
         this.countTextBox.BackColor = SystemColors.ScrollBar;
         this.countTextBox.Location = new Point(339, 3);
@@ -805,20 +805,20 @@ public sealed class MainForm : Form
         this.toolbarPanel.AutoSize = true;
         this.toolbarPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
         this.toolbarPanel.Controls.Add(this.optionsLinkLabel);
-        this.toolbarPanel.Controls.Add(this.extraOptionCheckBox);
+        this.toolbarPanel.Controls.Add(this.caseSensitiveCheckBox);
         this.toolbarPanel.Controls.Add(this.rangeLabel);
         this.toolbarPanel.Controls.Add(this.maxLabel);
         this.toolbarPanel.Controls.Add(this.minLabel);
         this.toolbarPanel.Controls.Add(this.maxTextBox);
         this.toolbarPanel.Controls.Add(this.minTextBox);
-        this.toolbarPanel.Controls.Add(this.optionCheckBox);
+        this.toolbarPanel.Controls.Add(this.namesOnlyCheckBox);
         this.toolbarPanel.Controls.Add(this.searchLabel);
         this.toolbarPanel.Controls.Add(this.searchButton);
         this.toolbarPanel.Controls.Add(this.searchTextBox);
-        this.toolbarPanel.Controls.Add(this.thirdModeRadioButton);
+        this.toolbarPanel.Controls.Add(this.exactPhraseRadioButton);
         this.toolbarPanel.Controls.Add(this.logoPictureBox);
-        this.toolbarPanel.Controls.Add(this.firstModeRadioButton);
-        this.toolbarPanel.Controls.Add(this.secondModeRadioButton);
+        this.toolbarPanel.Controls.Add(this.anyWordRadioButton);
+        this.toolbarPanel.Controls.Add(this.allWordsRadioButton);
         this.toolbarPanel.Location = new Point(3, 27);
         this.toolbarPanel.Name = StringTable.xg(-772126192);
         this.toolbarPanel.Size = new Size(850, 55);
@@ -834,14 +834,14 @@ public sealed class MainForm : Form
         this.optionsLinkLabel.VisitedLinkColor = Color.Blue;
         this.optionsLinkLabel.Click += this.OnOptionsClick;
 
-        this.extraOptionCheckBox.AutoSize = true;
-        this.extraOptionCheckBox.Location = new Point(528, 28);
-        this.extraOptionCheckBox.Name = StringTable.xg(-772126013);
-        this.extraOptionCheckBox.Size = new Size(63, 17);
-        this.extraOptionCheckBox.TabIndex = 34;
-        this.extraOptionCheckBox.Text = StringTable.xg(-772125998);
-        this.extraOptionCheckBox.UseVisualStyleBackColor = true;
-        this.extraOptionCheckBox.Visible = false;
+        this.caseSensitiveCheckBox.AutoSize = true;
+        this.caseSensitiveCheckBox.Location = new Point(528, 28);
+        this.caseSensitiveCheckBox.Name = StringTable.xg(-772126013);
+        this.caseSensitiveCheckBox.Size = new Size(63, 17);
+        this.caseSensitiveCheckBox.TabIndex = 34;
+        this.caseSensitiveCheckBox.Text = StringTable.xg(-772125998);
+        this.caseSensitiveCheckBox.UseVisualStyleBackColor = true;
+        this.caseSensitiveCheckBox.Visible = false;
         this.rangeLabel.Font = new System.Drawing.Font(StringTable.xg(-772142425), 9.5F, FontStyle.Bold, GraphicsUnit.Point, 0);
         this.rangeLabel.Location = new Point(17, 15);
         this.rangeLabel.Name = StringTable.xg(-772126048);
@@ -930,11 +930,11 @@ public sealed class MainForm : Form
     private void ApplyControlsToSettings(AppSettings settings)
     {
         settings.hx = this.searchTextBox.Text;
-        settings.id = this.optionCheckBox.Checked;
-        settings.ie = this.extraOptionCheckBox.Checked;
-        settings.il = this.firstModeRadioButton.Checked;
-        settings.im = this.secondModeRadioButton.Checked;
-        settings.io = this.thirdModeRadioButton.Checked;
+        settings.id = this.namesOnlyCheckBox.Checked;
+        settings.ie = this.caseSensitiveCheckBox.Checked;
+        settings.il = this.anyWordRadioButton.Checked;
+        settings.im = this.allWordsRadioButton.Checked;
+        settings.io = this.exactPhraseRadioButton.Checked;
         // Unparsable min text falls back to 0.
         if (!int.TryParse(this.minTextBox.Text, out settings.ia))
         {
@@ -1291,11 +1291,11 @@ public sealed class MainForm : Form
         {
             AppSettings settings = AppState.GetInstance().Settings;
             settings.hx = this.searchTextBox.Text;
-            settings.id = this.optionCheckBox.Checked;
-            settings.ie = this.extraOptionCheckBox.Checked;
-            settings.il = this.firstModeRadioButton.Checked;
-            settings.im = this.secondModeRadioButton.Checked;
-            settings.io = this.thirdModeRadioButton.Checked;
+            settings.id = this.namesOnlyCheckBox.Checked;
+            settings.ie = this.caseSensitiveCheckBox.Checked;
+            settings.il = this.anyWordRadioButton.Checked;
+            settings.im = this.allWordsRadioButton.Checked;
+            settings.io = this.exactPhraseRadioButton.Checked;
 
             this.ReloadItems();
             this.FillResults();
@@ -1585,11 +1585,11 @@ public sealed class MainForm : Form
         this.UpdateRangeControls();
 
         this.searchTextBox.Text = settings.hx;
-        this.optionCheckBox.Checked = settings.id;
-        this.extraOptionCheckBox.Checked = settings.ie;
-        this.firstModeRadioButton.Checked = settings.il;
-        this.secondModeRadioButton.Checked = settings.im;
-        this.thirdModeRadioButton.Checked = settings.io;
+        this.namesOnlyCheckBox.Checked = settings.id;
+        this.caseSensitiveCheckBox.Checked = settings.ie;
+        this.anyWordRadioButton.Checked = settings.il;
+        this.allWordsRadioButton.Checked = settings.im;
+        this.exactPhraseRadioButton.Checked = settings.io;
         this.minTextBox.Text = settings.ia.ToString();
         this.maxTextBox.Text = settings.ib.ToString();
     }

@@ -60,7 +60,7 @@ public class DialogTests
             Assert.Equal("red bike", TestSupport.Get<TextBox>(form, "searchTextBox").Text);
             Assert.Equal(new[] { "A" }, settings.hv);
             Assert.Equal(LookupTables.TailPairs[1].First, TestSupport.Get<ListBox>(form, "sourcesListBox").SelectedItem);
-            Assert.True(TestSupport.Get<RadioButton>(form, "firstModeRadioButton").Checked);
+            Assert.True(TestSupport.Get<RadioButton>(form, "anyWordRadioButton").Checked);
             Assert.Equal("7", TestSupport.Get<TextBox>(form, "minTextBox").Text);
             Assert.True(TestSupport.Get<CheckedListBox>(form, "listsCheckedListBox").GetItemChecked(0));
         }
