@@ -1563,9 +1563,9 @@ public sealed class MainForm : Form
             this.listsCheckedListBox.SetItemCheckState(i, System.Windows.Forms.CheckState.Unchecked);
         }
 
-        foreach (string str2 in settings.hv)
+        foreach (string name in settings.hv)
         {
-            int index = this.listsCheckedListBox.FindString(str2);
+            int index = this.listsCheckedListBox.FindString(name);
             if (index != -1)
             {
                 this.listsCheckedListBox.SetItemCheckState(index, System.Windows.Forms.CheckState.Checked);
@@ -2026,20 +2026,20 @@ public sealed class MainForm : Form
             return;
         }
 
-        // cx is the number of marked pages minus the number of distinct matches. For example, 5
-        // pages with 3 distinct links give cx = 2.
-        int cx = count - ls.Count;
-        if (cx != 0 && ls.Count > 0)
+        // difference is the number of marked pages minus the number of distinct matches. For
+        // example, 5 pages with 3 distinct links give difference = 2.
+        int difference = count - ls.Count;
+        if (difference != 0 && ls.Count > 0)
         {
             string txt = string.Empty;
-            if (cx == 1)
+            if (difference == 1)
             {
                 txt = StringTable.xg(-772128217);
             }
 
-            if (cx > 1)
+            if (difference > 1)
             {
-                txt = StringTable.xg(-772128233) + cx.ToString() + StringTable.xg(-772128059);
+                txt = StringTable.xg(-772128233) + difference.ToString() + StringTable.xg(-772128059);
             }
 
             System.Windows.Forms.MessageBox.Show(txt, StringTable.xg(-772128173), MessageBoxButtons.OK, MessageBoxIcon.Information);
