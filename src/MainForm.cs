@@ -120,12 +120,10 @@ public sealed class MainForm : Form
         // The splash runs on its own thread with its own modal loop while this thread sleeps for
         // two seconds. It is then aborted, so the splash shows for about two seconds whatever it
         // is doing.
-        System.TimeSpan ts = new System.TimeSpan(0, 0, 2);
-
         this.splashThread = new System.Threading.Thread(this.ShowAbout);
         this.splashThread.Start();
 
-        System.Threading.Thread.Sleep(ts);
+        System.Threading.Thread.Sleep(new System.TimeSpan(0, 0, 2));
         this.splashThread.Abort();
 
         AppState.GetInstance().Load();
@@ -157,7 +155,7 @@ public sealed class MainForm : Form
 
         SessionData session = AppState.GetInstance().Session;
         // The saved session font size overrides the 8.25 pt default set in InitializeComponent.
-        this.resultsListView.Font = new Font(StringTable.xg(-772142425), (float)session.ux);
+        this.resultsListView.Font = new Font(StringTable.xg(-772142425), session.ux);
 
         this.sourcesListBox.SelectedItem = settings.hz;
         this.searchTextBox.Text = settings.hx;
@@ -913,14 +911,13 @@ public sealed class MainForm : Form
 
     public void ReloadItems()
     {
-        ProgressCallback callback = this.ReportProgress;
         this.resultsListView.Items.Clear();
         AppSettings settings = AppState.GetInstance().Settings;
         this.ApplyControlsToSettings(settings);
         this.progressBar.Maximum = settings.iq / 10;
         // settings.Search calls ReportProgress as it goes. A true return from ReportProgress
         // (cancelRequested) asks it to stop.
-        settings.Search(callback);
+        settings.Search(this.ReportProgress);
         // The bar is forced to full once the reload returns, whether it finished or was cancelled.
         this.progressBar.Value = this.progressBar.Maximum;
         // The cancel request is cleared only after the reload, so it applies to one run only.
@@ -974,11 +971,10 @@ public sealed class MainForm : Form
 
     public void StartSearch()
     {
-        ProgressCallback callback = this.ReportProgress;
         AppSettings settings = AppState.GetInstance().Settings;
         this.ApplyControlsToSettings(settings);
         // The list is refilled only when settings.AutoSearch reports true.
-        if (settings.AutoSearch(callback))
+        if (settings.AutoSearch(this.ReportProgress))
         {
             this.FillResults();
         }
@@ -1100,7 +1096,7 @@ public sealed class MainForm : Form
             }
 
             // This colour is applied after the marks and replaces any mark background.
-            if (item.SubItems[0].Text.ToString().StartsWith(StringTable.xg(-772125944)))
+            if (item.SubItems[0].Text.StartsWith(StringTable.xg(-772125944)))
             {
                 item.BackColor = Color.OrangeRed;
             }
@@ -1152,7 +1148,7 @@ public sealed class MainForm : Form
             this.detailForm.Show();
         }
 
-        this.detailForm.ShowPage(record.Category.ToString());
+        this.detailForm.ShowPage(record.Category);
     }
 
     private void OnColumnClick(object sender, ColumnClickEventArgs e)
@@ -1311,17 +1307,15 @@ public sealed class MainForm : Form
         }
 
         // FindString matches by prefix. -1 leaves no source selected.
-        int index = this.sourcesListBox.FindString(settings.hz);
-        this.sourcesListBox.SelectedIndex = index;
+        this.sourcesListBox.SelectedIndex = this.sourcesListBox.FindString(settings.hz);
 
         this.UpdateRangeControls();
 
-        int count = this.commandLineArgs.Length;
         // commandLineArgs[0] is the executable path, so the first user argument is at index 1.
         // This argument starts the form minimized and hidden from the taskbar. ShowInTaskbar
         // recreates the window, so it is set while the window is still shown: under Mono,
         // recreating a minimized window waits for a map that never comes.
-        if (count > 1 && this.commandLineArgs[1] == StringTable.xg(-772124694))
+        if (this.commandLineArgs.Length > 1 && this.commandLineArgs[1] == StringTable.xg(-772124694))
         {
             this.ShowInTaskbar = false;
             this.WindowState = FormWindowState.Minimized;
@@ -1366,8 +1360,6 @@ public sealed class MainForm : Form
             this.minTextBox.Enabled = false;
             this.maxTextBox.Enabled = false;
         }
-
-        return;
     }
 
     private AppSettings PopulateLists()
@@ -1835,7 +1827,7 @@ public sealed class MainForm : Form
                 // hidden key column and the description are left out.
                 for (int j = 0; j <= 5; j++)
                 {
-                    sb.Append(StringTable.xg(-772125532) + item.SubItems[j].Text.ToString() + StringTable.xg(-772125532));
+                    sb.Append(StringTable.xg(-772125532) + item.SubItems[j].Text + StringTable.xg(-772125532));
                 }
 
                 sb.Replace(StringTable.xg(-772125508), StringTable.xg(-772125515));
@@ -1847,7 +1839,6 @@ public sealed class MainForm : Form
         }
 
         sd.Dispose();
-        sd = null;
     }
 
     private void OnBrowserPrintClick(object sender, EventArgs e)
@@ -1864,15 +1855,15 @@ public sealed class MainForm : Form
             // are printed.
             if (item.BackColor.Name == StringTable.xg(-772125553))
             {
-                this.webBrowser.Url = new Uri(item.SubItems[6].Text.ToString());
-                this.webBrowser.Navigate(item.SubItems[6].Text.ToString());
+                this.webBrowser.Url = new Uri(item.SubItems[6].Text);
+                this.webBrowser.Navigate(item.SubItems[6].Text);
                 // This pumps the UI thread's messages until the page stops loading.
                 while (this.webBrowser.IsBusy)
                 {
                     Application.DoEvents();
                 }
 
-                if (DialogResult.OK == MessageBox.Show(StringTable.xg(-772125540) + item.SubItems[0].Text.ToString(), StringTable.xg(-772125334), MessageBoxButtons.OKCancel))
+                if (DialogResult.OK == MessageBox.Show(StringTable.xg(-772125540) + item.SubItems[0].Text, StringTable.xg(-772125334), MessageBoxButtons.OKCancel))
                 {
                     this.webBrowser.Print();
                 }
@@ -2094,7 +2085,7 @@ public sealed class MainForm : Form
                         // Otherwise it opens in the DetailForm.
                         if (session.uu == false)
                         {
-                            this.webBrowser.Url = new Uri(record.Category.ToString());
+                            this.webBrowser.Url = new Uri(record.Category);
                         }
                         else
                         {

@@ -28,7 +28,6 @@ public sealed class OptionsForm : Form {
 
     public OptionsForm() {
         InitializeComponent();
-        var settings = AppState.GetInstance().Settings;
         OptionsStore options = AppState.GetInstance().Options;
         this.boldCheckBox.Checked = options.BoldText;
         this.littleCheckBox.Checked = options.LittleText;
