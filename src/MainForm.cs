@@ -1103,8 +1103,8 @@ public sealed class MainForm : Form
 
             this.resultsListView.Items.Add(item);
             // Column 6 is kept at zero width: it carries the key but is not shown.
-            this.resultsListView.Columns[6].Width = 0;
-            this.resultsListView.Columns[0].Width = 200;
+            this.categoryColumn.Width = 0;
+            this.nameColumn.Width = 200;
         }
 
         if (this.resultsListView.Items.Count > 0)
